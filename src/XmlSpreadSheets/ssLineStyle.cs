@@ -1,0 +1,10 @@
+namespace XmlSpreadSheets
+{
+	/// <summary>
+	/// Вид линии грани
+	/// </summary>
+	public enum ssLineStyle
+	{
+		Continuous
+	}
+}

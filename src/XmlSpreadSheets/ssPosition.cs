@@ -1,0 +1,13 @@
+namespace XmlSpreadSheets
+{
+	/// <summary>
+	/// Положение грани ячейки
+	/// </summary>
+	public enum ssPosition
+	{
+		Left,
+		Top,
+		Right,
+		Bottom
+	}
+}

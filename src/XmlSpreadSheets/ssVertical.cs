@@ -1,0 +1,10 @@
+namespace XmlSpreadSheets
+{
+	/// <summary>
+	/// Выравнивание по вертикали
+	/// </summary>
+	public enum ssVertical
+	{
+		Top
+	}
+}
