@@ -5,13 +5,12 @@ using System.Linq;
 using System.Xml;
 using AdminTools;
 using Xunit;
+using static Tests.SpreadsheetXml;
 
 namespace Tests
 {
     public class ExcelReportTests
     {
-        const string NS = "urn:schemas-microsoft-com:office:spreadsheet";
-
         static cExcelReport.REPORT_STRING[] Rows(int Count)
         {
             cExcelReport.REPORT_STRING[] Data = new cExcelReport.REPORT_STRING[Count];
@@ -38,19 +37,6 @@ namespace Tests
         static string TempFile()
         {
             return Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
-        }
-
-        static XmlNodeList Select(XmlNode Node, string XPath)
-        {
-            XmlNamespaceManager Manager = new XmlNamespaceManager(new NameTable());
-            Manager.AddNamespace("ss", NS);
-            return Node.SelectNodes(XPath, Manager);
-        }
-
-        static string Attr(XmlNode Node, string Name)
-        {
-            XmlNode A = Node.Attributes.GetNamedItem(Name, NS);
-            return A == null ? null : A.Value;
         }
 
         static XmlDocument Load(string FilePath)

@@ -1,31 +1,17 @@
 using System.Xml;
 using XmlSpreadSheets;
 using Xunit;
+using static Tests.SpreadsheetXml;
 
 namespace Tests
 {
     public class XmlSpreadSheetsTests
     {
-        const string NS = "urn:schemas-microsoft-com:office:spreadsheet";
-
         static XmlDocument NewWorkbook()
         {
             XmlDocument Doc = new XmlDocument();
             Doc.LoadXml("<ss:Workbook xmlns:ss=\"" + NS + "\"/>");
             return Doc;
-        }
-
-        static XmlNodeList Select(XmlNode Node, string XPath)
-        {
-            XmlNamespaceManager Manager = new XmlNamespaceManager(new NameTable());
-            Manager.AddNamespace("ss", NS);
-            return Node.SelectNodes(XPath, Manager);
-        }
-
-        static string Attr(XmlNode Node, string Name)
-        {
-            XmlNode A = Node.Attributes.GetNamedItem(Name, NS);
-            return A == null ? null : A.Value;
         }
 
         static ssCell TextCell(string Text)
