@@ -1,5 +1,9 @@
 using System.Xml;
 
+// The library measures text through shared static Graphics objects, which are not safe to use
+// from several threads at once, so the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
