@@ -78,7 +78,7 @@ namespace Tests
             Assert.Equal("Название объекта : House 12", Line[0].InnerText);
             Assert.Equal(new[] { "MainHeader", "13" }, new[] { Attr(Line[0], "StyleID"), Attr(Line[0], "MergeAcross") });
             Line = Select(Row[1], "ss:Cell");
-            Assert.Equal("Дата/время: " + DT.ToString(), Line[0].InnerText);
+            Assert.Equal("Дата/время: 14.12.2026 10:30:00", Line[0].InnerText);
             Assert.Equal("13", Attr(Line[0], "MergeAcross"));
             Line = Select(Row[2], "ss:Cell");
             Assert.Equal(new[] { "", "0" }, new[] { Line[0].InnerText, Attr(Line[0], "MergeAcross") });
@@ -113,10 +113,8 @@ namespace Tests
             Assert.Equal(new[] { 25, 50, 75, 100 }, Seen);
 
             Report.SetProgress = delegate (int Percent) { return false; };
-            Assert.True(Report.SaveReport(FilePath, "A", DateTime.Now, Rows(3)));
-            XmlDocument Doc = Load(FilePath);
-            Assert.Empty(Select(Doc, "//ss:Column"));
-            Assert.Equal(5 + 1, Select(Doc, "//ss:Row").Count);
+            Assert.False(Report.SaveReport(FilePath, "A", DateTime.Now, Rows(3)));
+            Assert.False(File.Exists(FilePath));
 
             Report.SetProgress = null;
             Assert.False(Report.SaveReport(FilePath, "A", DateTime.Now, Rows(3)));

@@ -106,6 +106,10 @@ namespace Tests
             Assert.Null(Attr(Node, "Index"));
             Assert.Empty(Select(Node, "ss:Data"));
             Assert.Equal("3", Attr(Node, "MergeAcross"));
+
+            // A blank cell spans only its own column
+            Assert.Equal("0", Attr(new ssCell().GetXMLData(Doc), "MergeAcross"));
+            Assert.Equal(0, new ssCell().MergeCell);
         }
 
         [Fact]

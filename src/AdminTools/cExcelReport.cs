@@ -261,12 +261,14 @@ namespace AdminTools
             int i = 0;
             // индекс
             MaxString[i++] = ALT_COLUMN_0_DESC;
-            // тип счетчика
-            MaxString[i++] = ALT_COLUMN_1_TYPE_NAME_DESC;
             // адрес
             MaxString[i++] = ALT_COLUMN_3_ADRES_IDENTIFICATOR_DESC;
+            // тип счетчика
+            MaxString[i++] = ALT_COLUMN_1_TYPE_NAME_DESC;
             // зав. № счетчика
             MaxString[i++] = ALT_COLUMN_4_FACTORY_NUMBER_DESC;
+            // время на счетчике
+            MaxString[i++] = ALT_COLUMN_12_DEVICE_TIME;
             // сумма
             MaxString[i++] = ALT_COLUMN_5_SUMM_DESC;
 
@@ -287,9 +289,6 @@ namespace AdminTools
             MaxString[i++] = ALT_COLUMN_6_8_T3_DESC;
             // тарифное расписание t4
             MaxString[i++] = ALT_COLUMN_6_8_T4_DESC;
-
-            // время на счетчике
-            MaxString[i++] = ALT_COLUMN_12_DEVICE_TIME;
         }
 
         /// <summary>
@@ -959,7 +958,8 @@ namespace AdminTools
                 // The header rows must be added before the data, since rows are appended in call
                 // order.
                 AddHeaderTable(ObjectName, DT);
-                AddData(Data);
+                if (!AddData(Data))
+                    return false;
 
                 // The path is stored in currFilePath because Save reads it from there.
                 currFilePath = FilePath;
@@ -988,8 +988,8 @@ namespace AdminTools
             this.Table.AddRow(HEADER_0);
 
             HEADER_0 = new Cell[1];
-            // DT.ToString() uses the current culture's format, not DATE_TIME_FORMAT.
-            HEADER_0[0] = new Cell(DATA_TIME + " " + DT.ToString() + "", COLUMN_COUNT - 1, 0, StyleList.MainHeader.ToString());
+            // The time is written in DATE_TIME_FORMAT, whatever the current culture.
+            HEADER_0[0] = new Cell(DATA_TIME + " " + DT.ToString(DATE_TIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture) + "", COLUMN_COUNT - 1, 0, StyleList.MainHeader.ToString());
             this.Table.AddRow(HEADER_0);
 
             HEADER_0 = new Cell[1];
@@ -1037,7 +1037,7 @@ namespace AdminTools
         /// <summary>
         /// метод загрузки данных.
         /// </summary>
-        private void AddData(REPORT_STRING[] ValueArray)
+        private bool AddData(REPORT_STRING[] ValueArray)
         {
             string str;
             int iterations = 0;
@@ -1052,7 +1052,7 @@ namespace AdminTools
             if (ValueArray.Length <= 100)
             {
                 state = true;
-                step = 100 / ValueArray.Length;
+                step = 100 / Math.Max(ValueArray.Length, 1);
             }
             else
             {
@@ -1328,9 +1328,8 @@ namespace AdminTools
                 // Write this line.
                 Table.AddRow(NewRow);
 
-                // When SetProgress returns false, the method returns at once. The rows already
-                // added stay in the table, the column widths below are never set, and SaveReport
-                // still writes the file and returns true.
+                // When SetProgress returns false, the method returns false at once, and SaveReport
+                // writes no file and returns false.
                 if (state)
                 {
                     progress += step;
@@ -1338,7 +1337,7 @@ namespace AdminTools
                     // before SaveReport. Otherwise the call throws, and SaveReport catches the
                     // exception and returns false.
                     if (!SetProgress(progress))
-                        return;
+                        return false;
                 }
                 else
                 {
@@ -1355,7 +1354,7 @@ namespace AdminTools
                         skipped = 0;
                         progress++;
                         if (!SetProgress(progress))
-                            return;
+                            return false;
                     }
                 }
             }
@@ -1370,6 +1369,7 @@ namespace AdminTools
             // Columns are added in the same order as the cells in each row, so WidthArray[i] sizes
             // the i-th column.
             ResizeColumns(WidthArray);
+            return true;
         }
 
         /// <summary>

@@ -72,8 +72,8 @@ namespace XmlSpreadSheets
 		}
 
 		/// <summary>
-		/// Reading this property recalculates and stores the span; with an empty measure string
-		/// _Data must be set, or it throws.
+		/// Reading this property recalculates and stores the span; a cell with an empty measure string
+		/// and no data keeps its span.
 		/// </summary>
 		public int MergeCell
 		{
@@ -83,11 +83,11 @@ namespace XmlSpreadSheets
 				{
 					return MergeAcross;
 				}
-				if (_MeasString.Length == 0)
+				if (_MeasString.Length == 0 && _Data != null)
 				{
 					MergeAcross = ServiceCell.GetColumnCountMerge(_Data.Value, XMLSS.ColumnWidth);
 				}
-				else
+				else if (_MeasString.Length != 0)
 				{
 					MergeAcross = ServiceCell.GetColumnCountMerge(_MeasString, XMLSS.ColumnWidth);
 				}
@@ -145,7 +145,7 @@ namespace XmlSpreadSheets
 					MergeAcross = ServiceCell.GetColumnCountMerge(_Data.Value, XMLSS.ColumnWidth);
 						
 				}
-				else MergeAcross = ServiceCell.GetColumnCountMerge(_MeasString, XMLSS.ColumnWidth);
+				else if (_MeasString.Length != 0) MergeAcross = ServiceCell.GetColumnCountMerge(_MeasString, XMLSS.ColumnWidth);
 			}
 			if (_MergeDown != 0)
 			{
