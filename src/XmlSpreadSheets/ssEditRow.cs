@@ -32,10 +32,10 @@ namespace XmlSpreadSheets
 		{
 			// Cells are kept in call order, which is the order they are written out, so a cell's
 			// place in the row depends on when it was added.
-			ssCell[] gg = new ssCell[_Cell.Length+1];
-			gg[_Cell.Length] = Cell;
-			Array.Copy(_Cell, gg, _Cell.Length);
-			_Cell = gg;
+			ssCell[] NewCells = new ssCell[_Cell.Length+1];
+			NewCells[_Cell.Length] = Cell;
+			Array.Copy(_Cell, NewCells, _Cell.Length);
+			_Cell = NewCells;
 
 			// Запоминаем номер столбца таблицы
 			ColumnPosition = Column;
@@ -43,10 +43,10 @@ namespace XmlSpreadSheets
 
 		public override void AddCell(ssCell Cell)
 		{
-			ssCell[] gg = new ssCell[_Cell.Length + 1];
-			gg[_Cell.Length] = Cell;
-			Array.Copy(_Cell, gg, _Cell.Length);
-			_Cell = gg;
+			ssCell[] NewCells = new ssCell[_Cell.Length + 1];
+			NewCells[_Cell.Length] = Cell;
+			Array.Copy(_Cell, NewCells, _Cell.Length);
+			_Cell = NewCells;
 		}
 
 		/// <summary>
