@@ -12,13 +12,13 @@ namespace XmlSpreadSheets
 		/// </summary>
 		private static Form Form = new System.Windows.Forms.Form();
 		private static Graphics g = Graphics.FromHwnd(Form.Handle);
-		private static SizeF Len = new SizeF();
+		private static SizeF TextSize = new SizeF();
 		/// <summary>
 		/// Both fonts are built once from XMLSS's global settings, so later changes to those
 		/// settings have no effect here.
 		/// </summary>
-		private static Font F = new Font(XMLSS.GlobalFontName, XMLSS.GlobalFontSize);
-		private static Font F_Bold = new Font(XMLSS.GlobalFontName, XMLSS.GlobalFontSize,FontStyle.Bold);
+		private static Font RegularFont = new Font(XMLSS.GlobalFontName, XMLSS.GlobalFontSize);
+		private static Font BoldFont = new Font(XMLSS.GlobalFontName, XMLSS.GlobalFontSize,FontStyle.Bold);
 
 		/// <summary>
 		/// ColumnLength is not used; the column width comes from XMLSS.ColumnRealWidth, and bold
@@ -27,23 +27,23 @@ namespace XmlSpreadSheets
 		public static int GetColumnCountMerge(string MeasText, int ColumnLength)
 		{
 			if (MeasText == null) return 1;
-			Len = g.MeasureString(MeasText, F_Bold);
-			if (Len.Width == 0) return 1;
+			TextSize = g.MeasureString(MeasText, BoldFont);
+			if (TextSize.Width == 0) return 1;
 			// The width is cut down to whole columns: 250 px at 100 px a column gives 2, and text
 			// narrower than one column gives 0.
-			return (int)Len.Width / XMLSS.ColumnRealWidth;
+			return (int)TextSize.Width / XMLSS.ColumnRealWidth;
 			
 		}
 
 		public static int GetColumnCountMerge(string MeasText, int ColumnLength, bool IsBold)
 		{
             if (MeasText == null) return 1;
-            // The static Len and g are shared, so concurrent calls are not isolated from each
+            // The static TextSize and g are shared, so concurrent calls are not isolated from each
             // other.
-            if (IsBold) Len = g.MeasureString(MeasText, F_Bold);
-			else Len = g.MeasureString(MeasText, F);
-			if (Len.Width == 0) return 1;
-			return (int)Len.Width / XMLSS.ColumnRealWidth;
+            if (IsBold) TextSize = g.MeasureString(MeasText, BoldFont);
+			else TextSize = g.MeasureString(MeasText, RegularFont);
+			if (TextSize.Width == 0) return 1;
+			return (int)TextSize.Width / XMLSS.ColumnRealWidth;
 
 		}
 
