@@ -196,11 +196,11 @@ namespace XmlSpreadSheets
 			// The empty prefix and "ss" map to the same namespace, so the XPath below must use
 			// "ss:" to match elements in it.
 			xmlnsmngr.AddNamespace("", "urn:schemas-microsoft-com:office:spreadsheet");
-			xmlnsmngr.AddNamespace("ss", String.Format("urn:schemas-microsoft-com:office:spreadsheet"));
+			xmlnsmngr.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
 			XmlElement xeRoot = XMLDoc.DocumentElement;
 
 			// Проверяем, нет ли этого тега уже
-			string XPath = String.Format("//ss:Workbook//ss:Styles", "");
+			string XPath = "//ss:Workbook//ss:Styles";
 
 			// Styles is searched anywhere under a Workbook element, so a nested Styles also counts
 			// as present.
@@ -213,7 +213,7 @@ namespace XmlSpreadSheets
 				// Если же его нет, тогда добавляем
 				XmlNode xnStyles = XMLDoc.CreateNode(XmlNodeType.Element, "Styles", 
 					"urn:schemas-microsoft-com:office:spreadsheet");
-				XPath = String.Format("//ss:Workbook", "");
+				XPath = "//ss:Workbook";
 				// This needs a Workbook element somewhere under the root; without one, xnWorkbook
 				// is null and AppendChild throws.
 				XmlNode xnWorkbook = xeRoot.SelectSingleNode(XPath, xmlnsmngr);
@@ -224,7 +224,7 @@ namespace XmlSpreadSheets
 			xeRoot = XMLDoc.DocumentElement;
 			
 			// Проверяем, нет ли этого тега уже
-			XPath = String.Format("//ss:Workbook//ss:Styles//ss:Style", "");
+			XPath = "//ss:Workbook//ss:Styles//ss:Style";
 
 			NodeList = xeRoot.SelectNodes(XPath, xmlnsmngr);
 			
@@ -282,7 +282,7 @@ namespace XmlSpreadSheets
 			if (_Protection != null)
 				xnNewStyle.AppendChild(_Protection.GetXMLData(XMLDoc));
 			
-			XPath = String.Format("//ss:Workbook//ss:Styles", "");
+			XPath = "//ss:Workbook//ss:Styles";
 			// The first Styles found is the one the new style goes into, matching the one found or
 			// created above.
 			XmlNode Styles = xeRoot.SelectSingleNode(XPath, xmlnsmngr);

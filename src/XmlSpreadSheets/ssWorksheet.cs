@@ -62,11 +62,11 @@ namespace XmlSpreadSheets
 		{
 			XmlNamespaceManager xmlnsmngr = new XmlNamespaceManager(XMLDoc.NameTable);
 			xmlnsmngr.AddNamespace("", "urn:schemas-microsoft-com:office:spreadsheet");
-			xmlnsmngr.AddNamespace("ss", String.Format("urn:schemas-microsoft-com:office:spreadsheet"));
+			xmlnsmngr.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
 			XmlElement xeRoot = XMLDoc.DocumentElement;
 			// A sheet's name identifies it: a Worksheet with the same ss:Name stops the add and
 			// still returns true.
-			string XPath = String.Format("//ss:Workbook//ss:Worksheet", "");
+			string XPath = "//ss:Workbook//ss:Worksheet";
 
 			XmlNodeList NodeList = xeRoot.SelectNodes(XPath, xmlnsmngr);
 			if (NodeList.Count != 0)
