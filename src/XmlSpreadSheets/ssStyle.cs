@@ -221,8 +221,6 @@ namespace XmlSpreadSheets
 			}
 			
 
-			xeRoot = XMLDoc.DocumentElement;
-			
 			// Проверяем, нет ли этого тега уже
 			XPath = "//ss:Workbook//ss:Styles//ss:Style";
 
