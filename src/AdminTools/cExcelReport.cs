@@ -308,10 +308,8 @@ namespace AdminTools
             Style = new ssStyle[(int)StyleList.N_Styles];
 
             Color BLACK = Color.Black;
-            ssBorder b = new ssBorder(ssPosition.Bottom);
-            ssInterior i = new ssInterior();
-
-            ssAlignment a = new ssAlignment();
+            ssBorder b;
+            ssAlignment a;
 
             // Жирный шрифт... Почти заголовок...
             Style[(int)StyleList.MainHeader] = new ssStyle(StyleList.MainHeader.ToString(), StyleList.MainHeader.ToString());
@@ -984,12 +982,12 @@ namespace AdminTools
             Cell[] HEADER_0 = new Cell[1];
             // The object name and the time go into single cells that are given COLUMN_COUNT - 1 as
             // an argument, so these lines sit above the whole table width.
-            HEADER_0[0] = new Cell(OBJECT_NAME + " " + ObjectName + "", COLUMN_COUNT - 1, 0, StyleList.MainHeader.ToString());
+            HEADER_0[0] = new Cell(OBJECT_NAME + " " + ObjectName, COLUMN_COUNT - 1, 0, StyleList.MainHeader.ToString());
             this.Table.AddRow(HEADER_0);
 
             HEADER_0 = new Cell[1];
             // The time is written in DATE_TIME_FORMAT, whatever the current culture.
-            HEADER_0[0] = new Cell(DATA_TIME + " " + DT.ToString(DATE_TIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture) + "", COLUMN_COUNT - 1, 0, StyleList.MainHeader.ToString());
+            HEADER_0[0] = new Cell(DATA_TIME + " " + DT.ToString(DATE_TIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture), COLUMN_COUNT - 1, 0, StyleList.MainHeader.ToString());
             this.Table.AddRow(HEADER_0);
 
             HEADER_0 = new Cell[1];
@@ -1112,14 +1110,14 @@ namespace AdminTools
                 if (i != 0 && i + 1 == ValueArray.Length)
                 {
                     if (i == 0)
-                        NewRow[j] = new Cell(ValueArray[i].DeviceType.ToString(), StyleList.TextDataCell_1.ToString());
+                        NewRow[j] = new Cell(ValueArray[i].DeviceType, StyleList.TextDataCell_1.ToString());
                     else
-                        NewRow[j] = new Cell(ValueArray[i].DeviceType.ToString(), StyleList.TextDataCell_5.ToString());
+                        NewRow[j] = new Cell(ValueArray[i].DeviceType, StyleList.TextDataCell_5.ToString());
                 }
                 else if (i == 0 && i + 1 == ValueArray.Length)
-                    NewRow[j] = new Cell(ValueArray[i].DeviceType.ToString(), StyleList.TextDataCell_5.ToString());
+                    NewRow[j] = new Cell(ValueArray[i].DeviceType, StyleList.TextDataCell_5.ToString());
                 else
-                    NewRow[j] = new Cell(ValueArray[i].DeviceType.ToString(), StyleList.TextDataCell.ToString());
+                    NewRow[j] = new Cell(ValueArray[i].DeviceType, StyleList.TextDataCell.ToString());
 
                 if (MaxString[j].Length < NewRow[j].Text.Length)
                     MaxString[j] = NewRow[j].Text;
