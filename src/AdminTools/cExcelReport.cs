@@ -155,7 +155,7 @@ namespace AdminTools
         /// This font is used only for measuring text. Changing it changes every computed column
         /// width.
         /// </summary>
-        static private Font currFont = new Font("Tahoma", 7);
+        static private Font currFont = new Font(GLOBAL_FONT_NAME, 7);
 
         private string currFilePath = "";
 
