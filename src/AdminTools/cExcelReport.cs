@@ -1373,12 +1373,12 @@ namespace AdminTools
         /// <summary>
         /// Метод определяет требуемую ширину колонки.
         /// </summary>
-        /// <param WordLen="WordLen">Длина строки</param>
-        private double MathColumnWidth(string WordLen)
+        /// <param name="Text">Строка</param>
+        private double MathColumnWidth(string Text)
         {
             // Width comes from GDI+ text measurement with the shared Tahoma 7 font. The cells use
             // Tahoma 8, so the result is a measurement rule rather than an exact fit.
-            return g.MeasureString(WordLen, currFont).Width;
+            return g.MeasureString(Text, currFont).Width;
         }
 
         /// <summary>
@@ -1425,9 +1425,9 @@ namespace AdminTools
             {
                 // The value is cast to uint first so that bit 31 yields the positive value 1L <<
                 // 31, which is what the last case compares against.
-                long temp_i = ((uint)State & (1 << i));
+                long bit = ((uint)State & (1 << i));
 
-                switch (temp_i)
+                switch (bit)
                 {
                     case 1:
                         {
