@@ -939,9 +939,9 @@ namespace AdminTools
 
         /// <summary>
         /// Метод сохранения отчета.
-        /// <param FileName="ObjectName">Имя обьекта</param>
-        /// <param FileName="DT">Дата и время</param>
-        /// <param FileName="Data">Массив данных</param>
+        /// <param name="ObjectName">Имя обьекта</param>
+        /// <param name="DT">Дата и время</param>
+        /// <param name="Data">Массив данных</param>
         /// </summary>
         public bool SaveReport(string FilePath, string ObjectName, DateTime DT, REPORT_STRING[] Data)
         {
@@ -1384,7 +1384,7 @@ namespace AdminTools
         /// <summary>
         /// Метод устанавливает ширину колонки согласно переданному массиву.
         /// </summary>
-        /// <param WordLen="newColumnsWidth">Ширина колонок.</param>
+        /// <param name="newColumnsWidth">Ширина колонок.</param>
         private void ResizeColumns(double[] newColumnsWidth)
         {
             // The loop adds one column definition per width, in order. Calling it twice would add
